@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SelfMarketMans
+{
+    /// <summary>
+    /// 窗体缩放：第一次调用记下各控件的位置大小，之后按窗体的新大小缩放它们
+    /// </summary>
+    public class AutoSizeFormClass
+    {
+        private Size formSize;
+        private readonly Dictionary<Control, Rectangle> bounds = new Dictionary<Control, Rectangle>();
+
+        public void controlAutoSize(Form mForm)
+        {
+            if (bounds.Count == 0)
+            {
+                formSize = mForm.ClientSize;
+                Record(mForm);
+                return;
+            }
+            float wScale = (float)mForm.ClientSize.Width / formSize.Width;
+            float hScale = (float)mForm.ClientSize.Height / formSize.Height;
+            foreach (KeyValuePair<Control, Rectangle> kv in bounds)
+            {
+                Rectangle r = kv.Value;
+                kv.Key.Bounds = new Rectangle((int)(r.X * wScale), (int)(r.Y * hScale), (int)(r.Width * wScale), (int)(r.Height * hScale));
+            }
+        }
+
+        private void Record(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                bounds[c] = c.Bounds;
+                Record(c);
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+-- The program's own data file (dat.dll) and the layout of every template (.dat) made from it.
+CREATE TABLE TabUserAdm(UserName TEXT, UserPW TEXT);
+INSERT INTO TabUserAdm VALUES('User', '123456');
+CREATE TABLE Ser(Ser TEXT);
+INSERT INTO Ser VALUES('');
+CREATE TABLE DataType(DataType INTEGER);
+INSERT INTO DataType VALUES(0);
+CREATE TABLE EXCEL(EXCEL_PATH TEXT, Row INTEGER);
+CREATE TABLE ACCESS(ACCESS_PATH TEXT, ACCESS_PW TEXT, TableName TEXT, Row INTEGER);
+CREATE TABLE SQL_SERVER(SQL_IP TEXT, SQL_DB TEXT, SQL_User TEXT, SQL_PW TEXT, SQL_PORT TEXT, TableName TEXT, Row INTEGER);
+-- One row per element: kind (Text, Line, Barcode, Rec, Table, Image), place and size in px, font size in pt.
+CREATE TABLE Target(TarName TEXT, TarType TEXT, X INTEGER, Y INTEGER, W INTEGER, H INTEGER, TextData TEXT, FontSize REAL, TarTitle TEXT, SaveFlag INTEGER DEFAULT 0, [Order] INTEGER DEFAULT 0);
+CREATE TABLE Target_List(TarName TEXT, TextData TEXT);
+CREATE TABLE Data(F1 TEXT, F2 TEXT, F3 TEXT, F4 TEXT, F5 TEXT, F6 TEXT, F7 TEXT, F8 TEXT, F9 TEXT, F10 TEXT, F11 TEXT, F12 TEXT, F13 TEXT, F14 TEXT, F15 TEXT, F16 TEXT, F17 TEXT, F18 TEXT, F19 TEXT, F20 TEXT, DatTim TEXT);
+-- Paper size in mm.
+CREATE TABLE Paper(PaperW REAL, PaperH REAL);
+INSERT INTO Paper VALUES(80, 60);

@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Template_Self_Print.Tests
+{
+    /// <summary>
+    /// Drives the program's windows as a user would: a timer answers each modal box in turn.
+    /// A message box is read and closed; an input box or file dialog gets the next queued answer
+    /// and its accept button (no answer left: it is cancelled); a preview is counted and closed.
+    /// </summary>
+    public static class Harness
+    {
+        public static readonly List<string> Messages = new List<string>();
+        public static readonly Queue<string> Answers = new Queue<string>();
+        public static int Previews;
+
+        private static readonly Timer Closer = new Timer { Interval = 100 };
+
+        static Harness()
+        {
+            Closer.Tick += delegate { Answer(); };
+        }
+
+        private static void Answer()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (f is TemplateSetting || f is DataSearch || f is PassWord || !f.Visible)
+                    continue;
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (text != null)
+                    Messages.Add((string)text.GetValue(f));
+                if (f is PrintPreviewDialog)
+                    Previews++;
+                Control box = Find(f).FirstOrDefault(c => c is TextBox || (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown));
+                if (text == null && box != null && Answers.Count > 0 && f.AcceptButton != null)
+                {
+                    box.Text = Answers.Dequeue();
+                    f.AcceptButton.PerformClick();
+                }
+                else
+                    f.Close();
+            }
+        }
+
+        private static IEnumerable<Control> Find(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (Control g in Find(k))
+                    yield return g;
+            }
+        }
+
+        /// <summary>
+        /// Runs act while the boxes it opens are answered with answers, in order.
+        /// </summary>
+        public static void Run(Action act, params string[] answers)
+        {
+            Messages.Clear();
+            Answers.Clear();
+            Previews = 0;
+            foreach (string a in answers)
+                Answers.Enqueue(a);
+            Closer.Start();
+            try
+            {
+                act();
+                Application.DoEvents();
+            }
+            finally
+            {
+                Closer.Stop();
+            }
+        }
+
+        /// <summary>
+        /// The main window as Program creates it, shown, so its Load has run.
+        /// </summary>
+        public static TemplateSetting Start()
+        {
+            TemplateSetting form = new TemplateSetting();
+            Run(delegate { form.Show(); });
+            return form;
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            MethodInfo m = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(x => x.Name == method && x.GetParameters().Length == args.Length);
+            return m.Invoke(target is Type ? null : target, args);
+        }
+
+        /// <summary>A handler called as its control calls it.</summary>
+        public static void Click(object target, string handler)
+        {
+            Call(target, handler, null, EventArgs.Empty);
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+    }
+}
