@@ -23,6 +23,8 @@ namespace MyControls
         private float fontSize = 12;
         private string picturePath;
         private Image picture;
+        private string barcodeKey;
+        private Bitmap barcode;
 
         public ImagePB(string kind)
         {
@@ -84,18 +86,26 @@ namespace MyControls
                     g.DrawRectangle(Pens.Black, x, y, Width - 1, Height - 1);
                     break;
                 case "Barcode":
-                    try
+                    //条码图按内容与大小保留
+                    if (barcodeKey != text + Size)
                     {
-                        ZXing.BarcodeWriter writer = new ZXing.BarcodeWriter();
-                        writer.Format = ZXing.BarcodeFormat.CODE_128;
-                        writer.Options = new ZXing.Common.EncodingOptions { Width = Width, Height = Height, Margin = 0 };
-                        using (Bitmap bmp = writer.Write(text))
-                            g.DrawImage(bmp, x, y, Width, Height);
+                        barcodeKey = text + Size;
+                        try
+                        {
+                            ZXing.BarcodeWriter writer = new ZXing.BarcodeWriter();
+                            writer.Format = ZXing.BarcodeFormat.CODE_128;
+                            writer.Options = new ZXing.Common.EncodingOptions { Width = Width, Height = Height, Margin = 0 };
+                            barcode = new Bitmap(writer.Write(text));
+                        }
+                        catch (ArgumentException)
+                        {
+                            barcode = null;
+                        }
                     }
-                    catch (ArgumentException)
-                    {
+                    if (barcode != null)
+                        g.DrawImage(barcode, x, y, Width, Height);
+                    else
                         g.DrawString(text, Font, Brushes.Red, x, y);
-                    }
                     break;
                 case "Image":
                     if (picturePath != text)

@@ -690,7 +690,7 @@ namespace Template_Self_Print
             // A 10 ms ping decides whether the exit is recorded remotely at all. On a timeout or
             // any status other than Success, nothing is written there.
             Ping pingSender = new Ping();
-            PingReply reply = pingSender.Send("203.0.113.10", 10); //或可用IP地址 
+            PingReply reply = pingSender.Send(System.Configuration.ConfigurationManager.AppSettings["ServerIP"], 10); //或可用IP地址 
             if (reply.Status == IPStatus.Success)
             {
                 SqlStr = "select ID from CusInf where PCSer='" + SqlText(PCSer) + "'";

@@ -85,7 +85,7 @@ namespace Template_Self_Print
                 text = fileDialog.FileName;
             }
             Control picPaper = pnBG.Controls[0];
-            int count = kind == "Text" ? ++TextCount : kind == "Line" ? ++LineCount : kind == "Barcode" ? ++BarcodeCount : kind == "Image" ? ++ImageCount : ++RecCount;
+            int count = kind == "Text" ? ++TextCount : kind == "Line" ? ++LineCount : kind == "Barcode" ? ++BarcodeCount : kind == "Rec" ? ++RecCount : kind == "Image" ? ++ImageCount : 1;
             while (picPaper.Controls.ContainsKey(kind + count))
                 count++;
             ImagePB el = ImagePB.Create(kind);
@@ -114,9 +114,10 @@ namespace Template_Self_Print
             el.Paint += new PaintEventHandler(MyMouseClickPaint);
         }
 
-        //记下按下的位置，拖动与改变大小由此算起
+        //记下按下的元素（右键菜单作用于它）与位置，拖动与改变大小由此算起
         private void KJMouseDown(object sender, MouseEventArgs e)
         {
+            conzc = sender as Control;
             p = e.Location;
             p1 = e.Location;
         }
@@ -151,17 +152,17 @@ namespace Template_Self_Print
 
         private void putTop_Click(object sender, EventArgs e)
         {
-            contextMenuStrip.SourceControl.BringToFront();
+            conzc.BringToFront();
         }
 
         private void putBottom_Click(object sender, EventArgs e)
         {
-            contextMenuStrip.SourceControl.SendToBack();
+            conzc.SendToBack();
         }
 
         private void delete_Click(object sender, EventArgs e)
         {
-            contextMenuStrip.SourceControl.Dispose();
+            conzc.Dispose();
         }
         #endregion
 

@@ -120,7 +120,7 @@ namespace Template_Self_Print
             else if (dat == "正常")
             {
                 System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
-                System.Net.NetworkInformation.PingReply pingReply = ping.Send("203.0.113.10", 10);
+                System.Net.NetworkInformation.PingReply pingReply = ping.Send(System.Configuration.ConfigurationManager.AppSettings["ServerIP"], 10);
                 if (pingReply.Status == System.Net.NetworkInformation.IPStatus.Success)
                 {
                     // Single quotes are doubled so the fingerprint stays a single SQL string
@@ -284,6 +284,7 @@ namespace Template_Self_Print
             // Screen coordinates are stored so the rubber band can be drawn with ControlPaint,
             // which works in screen space.
             startPoint = parentPanel.PointToScreen(new Point(e.X, e.Y));//防止闪烁
+            isDrag = true;
         }
         private void PaneMouseMove(object sender, MouseEventArgs e)
         {
