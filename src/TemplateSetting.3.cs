@@ -245,6 +245,12 @@ namespace Template_Self_Print
             }
         }
 
+        //界面显示后才启动 Tim，Load 中的提示框期间它不会先运行
+        private void TemplateSetting_Shown(object sender, EventArgs e)
+        {
+            Tim.Enabled = true;
+        }
+
         private void tsmiUser_Click(object sender, EventArgs e)
         {
             new PassWord().ShowDialog();

@@ -388,7 +388,6 @@ namespace Template_Self_Print
             // 
             // Tim
             // 
-            this.Tim.Enabled = true;
             this.Tim.Interval = 100;
             this.Tim.Tick += new System.EventHandler(this.Tim_Tick);
             // 
@@ -406,6 +405,7 @@ namespace Template_Self_Print
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "标签打印模版设计";
             this.Load += new System.EventHandler(this.TemplateSetting_Load);
+            this.Shown += new System.EventHandler(this.TemplateSetting_Shown);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.TemplateSetting_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
