@@ -271,10 +271,21 @@ namespace Common
             int index = 0;
             doc.PrintPage += delegate (object sender, PrintPageEventArgs e)
             {
-                for (int i = paper.Controls.Count - 1; i >= 0; i--)
+                //先画到 300 dpi 的图上（一个单位为 1/100 英寸），再整张印出
+                using (Bitmap page = new Bitmap(paper.Width * 3, paper.Height * 3))
                 {
-                    MyControls.ImagePB el = (MyControls.ImagePB)paper.Controls[i];
-                    el.Draw(e.Graphics, el.Left, el.Top, PrintText(el.Text, pages[index]));
+                    page.SetResolution(100, 100);
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        g.Clear(Color.White);
+                        g.ScaleTransform(3, 3);
+                        for (int i = paper.Controls.Count - 1; i >= 0; i--)
+                        {
+                            MyControls.ImagePB el = (MyControls.ImagePB)paper.Controls[i];
+                            el.Draw(g, el.Left, el.Top, PrintText(el.Text, pages[index]));
+                        }
+                    }
+                    e.Graphics.DrawImage(page, 0, 0, paper.Width, paper.Height);
                 }
                 index++;
                 e.HasMorePages = index < pages.Count;
