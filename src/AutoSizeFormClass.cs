@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace SelfMarketMans
 {
     /// <summary>
-    /// 窗体缩放：第一次调用记下各控件的位置大小，之后按窗体的新大小缩放它们
+    /// 窗体缩放：窗体显示后第一次调用记下各控件的位置大小，之后按窗体的新大小缩放它们
     /// </summary>
     public class AutoSizeFormClass
     {
@@ -14,10 +14,14 @@ namespace SelfMarketMans
 
         public void controlAutoSize(Form mForm)
         {
+            //窗体显示前（设计器与自动缩放改变大小时）不记录
             if (bounds.Count == 0)
             {
-                formSize = mForm.ClientSize;
-                Record(mForm);
+                if (mForm.Visible)
+                {
+                    formSize = mForm.ClientSize;
+                    Record(mForm);
+                }
                 return;
             }
             float wScale = (float)mForm.ClientSize.Width / formSize.Width;

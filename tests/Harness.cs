@@ -12,13 +12,14 @@ namespace Template_Self_Print.Tests
     /// <summary>
     /// Drives the program's windows as a user would: a timer answers each modal box in turn.
     /// A message box is read and closed; an input box or file dialog gets the next queued answer
-    /// and its accept button (no answer left: it is cancelled); a preview is counted and closed.
+    /// and its accept button (no answer left: it is cancelled); any other modal window is closed.
+    /// Each window answered is listed in Opened by its type name.
     /// </summary>
     public static class Harness
     {
         public static readonly List<string> Messages = new List<string>();
         public static readonly Queue<string> Answers = new Queue<string>();
-        public static int Previews;
+        public static readonly List<string> Opened = new List<string>();
 
         private static readonly Timer Closer = new Timer { Interval = 100 };
 
@@ -31,13 +32,12 @@ namespace Template_Self_Print.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (f is TemplateSetting || f is DataSearch || f is PassWord || !f.Visible)
+                if (!f.Modal || !f.Visible)
                     continue;
+                Opened.Add(f.GetType().Name);
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 if (text != null)
                     Messages.Add((string)text.GetValue(f));
-                if (f is PrintPreviewDialog)
-                    Previews++;
                 Control box = Find(f).FirstOrDefault(c => c is TextBox || (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown));
                 if (text == null && box != null && Answers.Count > 0 && f.AcceptButton != null)
                 {
@@ -66,7 +66,7 @@ namespace Template_Self_Print.Tests
         {
             Messages.Clear();
             Answers.Clear();
-            Previews = 0;
+            Opened.Clear();
             foreach (string a in answers)
                 Answers.Enqueue(a);
             Closer.Start();

@@ -62,7 +62,7 @@ namespace Template_Self_Print.Tests
             Assert.Equal(1, WaitForPdfs(1));
             Assert.Equal(new[] { "B" }, Records(file));
             Harness.Run(() => Harness.Click(form, "btPre_Click"));
-            Assert.Equal(1, Harness.Previews);
+            Assert.Equal(new[] { "PrintPreviewDialog" }, Harness.Opened);
             Assert.Single(Records(file));
         }
 
@@ -108,7 +108,7 @@ namespace Template_Self_Print.Tests
             Harness.Get<CheckBox>(form, "cbDS").Checked = true;
             Harness.Click(form, "cbDS_Click");
             Harness.Run(() => Harness.Click(form, "btPriDGWPre_Click"));
-            Assert.Equal(1, Harness.Previews);
+            Assert.Equal(new[] { "PrintPreviewDialog" }, Harness.Opened);
             Harness.Click(form, "btPriDGW_Click");
             Assert.Equal(2, WaitForPdfs(2));
             Assert.Equal(new[] { "A", "B" }, Records(file));
