@@ -11,22 +11,8 @@ namespace Template_Self_Print.Tests
     /// <summary>
     /// J2 to J7: place, move, size, edit, select, align, context menu, clear, paper size.
     /// </summary>
-    public class DesignTests : IDisposable
+    public class DesignTests : FormTests
     {
-        private readonly TemplateSetting form = Harness.Start();
-        private PaperPB Paper { get { return (PaperPB)Harness.Get<Panel>(form, "pnBG").Controls[0]; } }
-
-        public void Dispose()
-        {
-            form.Close();
-        }
-
-        private ImagePB Place(string button, int x, int y, params string[] answers)
-        {
-            Harness.Call(form, "tsbtMake_Click", Harness.Get<ToolStripButton>(form, button), EventArgs.Empty);
-            Harness.Run(() => Raise(Paper, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)), answers);
-            return (ImagePB)Paper.Controls[0];
-        }
 
         private static void Raise(Control c, string on, EventArgs e)
         {

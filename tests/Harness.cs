@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using MyControls;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -108,6 +109,29 @@ namespace Template_Self_Print.Tests
         public static T Get<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+    }
+
+    /// <summary>
+    /// A test with the main window started behind the refusing licence check, closed after.
+    /// </summary>
+    public abstract class FormTests : IDisposable
+    {
+        protected readonly TemplateSetting form = Harness.Start();
+
+        protected PaperPB Paper { get { return (PaperPB)Harness.Get<Panel>(form, "pnBG").Controls[0]; } }
+
+        public virtual void Dispose()
+        {
+            form.Close();
+        }
+
+        /// <summary>Arms a toolbar kind and clicks the paper; returns the element placed.</summary>
+        protected ImagePB Place(string button, int x, int y, params string[] answers)
+        {
+            Harness.Call(form, "tsbtMake_Click", Harness.Get<ToolStripButton>(form, button), EventArgs.Empty);
+            Harness.Run(() => Harness.Call(Paper, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)), answers);
+            return (ImagePB)Paper.Controls[0];
         }
     }
 }

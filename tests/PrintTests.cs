@@ -12,31 +12,32 @@ namespace Template_Self_Print.Tests
     /// J12 to J15: print or preview the label and the checked rows, the printer remembered, the
     /// 55x50 batch. Printed labels land as PDF files through the cups-pdf queue.
     /// </summary>
-    public class PrintTests : IDisposable
+    public class PrintTests : FormTests
     {
         private static readonly string PdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-        private readonly TemplateSetting form = Harness.Start();
-        private readonly int pdfsBefore = Pdfs();
+        private readonly int pdfsBefore = Settled();
 
-        public void Dispose()
+        /// <summary>Pages printed so far, once the queue is empty: the pages of every PDF it wrote.</summary>
+        private static int Settled()
         {
-            form.Close();
-        }
-
-        /// <summary>Pages printed so far: the pages of every PDF the queue wrote.</summary>
-        private static int Pdfs()
-        {
+            for (int i = 0; i < 300; i++)
+            {
+                Process lpstat = Process.Start(new ProcessStartInfo("lpstat", "-o") { RedirectStandardOutput = true, UseShellExecute = false });
+                string jobs = lpstat.StandardOutput.ReadToEnd();
+                lpstat.WaitForExit();
+                if (jobs.Trim() == "")
+                    break;
+                System.Threading.Thread.Sleep(100);
+            }
+            System.Threading.Thread.Sleep(500);
             if (!Directory.Exists(PdfFolder))
                 return 0;
             return Directory.GetFiles(PdfFolder, "*.pdf").Sum(f => System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(f, System.Text.Encoding.ASCII), @"/Type\s*/Page(?!s)").Count);
         }
 
-        private int WaitForPdfs(int pages)
+        private int Printed()
         {
-            for (int i = 0; i < 300 && Pdfs() < pdfsBefore + pages; i++)
-                System.Threading.Thread.Sleep(100);
-            System.Threading.Thread.Sleep(300);
-            return Pdfs() - pdfsBefore;
+            return Settled() - pdfsBefore;
         }
 
         /// <summary>An Excel-bound template whose text 品名 is recorded as 品名.</summary>
@@ -59,7 +60,7 @@ namespace Template_Self_Print.Tests
             string file = OpenBound("tsp_pri.dat");
             PubFun.DataCurRow = 2;
             Harness.Click(form, "btPri_Click");
-            Assert.Equal(1, WaitForPdfs(1));
+            Assert.Equal(1, Printed());
             Assert.Equal(new[] { "B" }, Records(file));
             Harness.Run(() => Harness.Click(form, "btPre_Click"));
             Assert.Equal(new[] { "PrintPreviewDialog" }, Harness.Opened);
@@ -110,7 +111,7 @@ namespace Template_Self_Print.Tests
             Harness.Run(() => Harness.Click(form, "btPriDGWPre_Click"));
             Assert.Equal(new[] { "PrintPreviewDialog" }, Harness.Opened);
             Harness.Click(form, "btPriDGW_Click");
-            Assert.Equal(2, WaitForPdfs(2));
+            Assert.Equal(2, Printed());
             Assert.Equal(new[] { "A", "B" }, Records(file));
         }
 
@@ -133,7 +134,7 @@ namespace Template_Self_Print.Tests
         public void BatchButtonPrintsSixLabelsFromThe55x50Template()
         {
             Harness.Click(form, "button1_Click");
-            Assert.Equal(6, WaitForPdfs(6));
+            Assert.Equal(6, Printed());
         }
     }
 }

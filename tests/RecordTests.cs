@@ -11,14 +11,8 @@ namespace Template_Self_Print.Tests
     /// <summary>
     /// J17 to J19: print records, the password dialog, the contact and paid messages.
     /// </summary>
-    public class RecordTests : IDisposable
+    public class RecordTests : FormTests
     {
-        private readonly TemplateSetting form = Harness.Start();
-
-        public void Dispose()
-        {
-            form.Close();
-        }
 
         private static string[] Column(DataGridView grid, int column)
         {

@@ -11,14 +11,8 @@ namespace Template_Self_Print.Tests
     /// <summary>
     /// J20, J22, J23: close, the registration panel behind the refusing server, the IP location.
     /// </summary>
-    public class ServerTests : IDisposable
+    public class ServerTests : FormTests
     {
-        private readonly TemplateSetting form = Harness.Start();
-
-        public void Dispose()
-        {
-            form.Close();
-        }
 
         [Fact]
         public void RegistrationPanelChecksNameCompanyAddressThenTheServerRefuses()

@@ -11,15 +11,12 @@ namespace Template_Self_Print.Tests
     /// <summary>
     /// J8 to J11, J16, J21: new, save, open with data binding, print mode, customer mode.
     /// </summary>
-    public class TemplateTests : IDisposable
+    public class TemplateTests : FormTests
     {
-        private readonly TemplateSetting form = Harness.Start();
-        private PaperPB Paper { get { return (PaperPB)Harness.Get<Panel>(form, "pnBG").Controls[0]; } }
-
-        public void Dispose()
+        public override void Dispose()
         {
             PubFun.DeBug = true;
-            form.Close();
+            base.Dispose();
         }
 
         /// <summary>A template file made from the program's data file, bound to an Excel file.</summary>
@@ -52,12 +49,6 @@ namespace Template_Self_Print.Tests
             using (FileStream fs = new FileStream(file, FileMode.Create))
                 book.Write(fs);
             return file;
-        }
-
-        private void Place(string button, int x, int y)
-        {
-            Harness.Call(form, "tsbtMake_Click", Harness.Get<ToolStripButton>(form, button), EventArgs.Empty);
-            Harness.Call(Paper, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
 
         private string Layout()
