@@ -14,7 +14,7 @@ namespace Template_Self_Print.Tests
     /// </summary>
     public class PrintTests : FormTests
     {
-        private static readonly string PdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+        private static readonly string PdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
         private readonly int pdfsBefore = Settled();
 
         /// <summary>Pages printed so far, once the queue is empty: the pages of every PDF it wrote.</summary>
