@@ -200,7 +200,7 @@ namespace Template_Self_Print
                 File.Copy(PubFun.TemFilePath, fileDialog.FileName, true);
                 lastTemplateName = fileDialog.FileName;
                 PubFun.TemFilePath = lastTemplateName;
-                PubFun.mdbX86Conn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + lastTemplateName + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD";
+                PubFun.mdbX86Conn = PubFun.JetConn(lastTemplateName);
             }
             Control picPaper = pnBG.Controls[0];
             DataTable old = PubFun.ExecuteAccessSQLGetDataTable("select TarName,TarTitle,SaveFlag,[Order] from Target");

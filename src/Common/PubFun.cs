@@ -31,11 +31,11 @@ namespace Common
         #region 数据文件
         public static string AccessFilePath = Application.StartupPath + "\\dat.dll";
         public static string TemFilePath = AccessFilePath;
-        public static string mdbX86Conn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Application.StartupPath + "\\dat.dll;Jet OLEDB:Database Password=YOUR_DB_PASSWORD";
+        public static string mdbX86Conn = JetConn(AccessFilePath);
         public static string TxtFilePriName = Application.StartupPath + "\\Printer.txt";
         public static bool GetPrinterFlag = false;
         public static bool DeBug = Convert.ToBoolean(ConfigurationManager.AppSettings["DeBug"] ?? "true");
-        public static string UserPWAdmin = Query(AccessConn(), "select UserPW from TabUserAdm where UserName='User'").Rows[0][0].ToString();
+        public static string UserPWAdmin = Query(JetConn(AccessFilePath), "select UserPW from TabUserAdm where UserName='User'").Rows[0][0].ToString();
         #endregion
 
         #region 数据源
@@ -55,9 +55,12 @@ namespace Common
         #endregion
 
         #region Access
-        private static string AccessConn()
+        /// <summary>
+        /// 文件 file 的 Jet 连接串
+        /// </summary>
+        public static string JetConn(string file)
         {
-            return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AccessFilePath + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD";
+            return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD";
         }
 
         private static DbCommand Command(DbConnection conn, string sql, object[] args)
@@ -111,7 +114,7 @@ namespace Common
         /// </summary>
         public static int Del_ACCESS_Data(string sql)
         {
-            return Execute(AccessConn(), sql, null);
+            return Execute(JetConn(AccessFilePath), sql, null);
         }
 
         public static string RetDT()
@@ -307,7 +310,7 @@ namespace Common
         public static void PriLab(string file, string printer, string[] heads, string[][] rows, bool flag)
         {
             MyControls.PaperPB paper = new MyControls.PaperPB();
-            LoadTemplate("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD", paper);
+            LoadTemplate(JetConn(file), paper);
             List<Dictionary<string, string>> pages = new List<Dictionary<string, string>>();
             foreach (string[] row in rows)
             {
