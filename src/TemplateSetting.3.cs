@@ -30,6 +30,8 @@ namespace Template_Self_Print
         }
 
         private Point InitP = new Point(400, 160);
+        //选中框在纸上的位置：滚轮先滚动画面时不变
+        private Rectangle theRectangleZCPaper;
         private int TextCount = 0;
         private int LineCount = 0;
         private int BarcodeCount = 0;
@@ -145,7 +147,7 @@ namespace Template_Self_Print
             foreach (Control c in pnBG.Controls[0].Controls)
             {
                 ImagePB el = c as ImagePB;
-                if (el.Kind == "Text" && c.RectangleToScreen(c.ClientRectangle).IntersectsWith(theRectangleZC))
+                if (el.Kind == "Text" && c.Bounds.IntersectsWith(theRectangleZCPaper))
                     el.FontSize = FontSizeList[WheelIndex];
             }
         }

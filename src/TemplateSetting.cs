@@ -285,6 +285,7 @@ namespace Template_Self_Print
             // which works in screen space.
             startPoint = parentPanel.PointToScreen(new Point(e.X, e.Y));//防止闪烁
             isDrag = true;
+            parentPanel.Focus();//Mono 只把滚轮事件交给有焦点的控件
         }
         private void PaneMouseMove(object sender, MouseEventArgs e)
         {
@@ -341,6 +342,7 @@ namespace Template_Self_Print
             // The selection is kept in theRectangleZC before the working rectangle is reset to
             // empty.
             theRectangleZC = theRectangle;
+            theRectangleZCPaper = parentPanel.RectangleToClient(theRectangle);
             theRectangle = new Rectangle(0, 0, 0, 0);
 
         }

@@ -85,6 +85,7 @@ namespace Template_Self_Print.Tests
         {
             ImagePB text = Place("tsbtMakeText", 10, 10);
             Table table = (Table)Place("tsbtMakeTable", 10, 100);
+            ImagePB outside = Place("tsbtMakeText", 200, 180);
             Harness.Run(() => Raise(text, "OnMouseDoubleClick", At(MouseButtons.Left, 2, 2)), "品名");
             Harness.Run(() => Raise(table, "OnMouseDoubleClick", At(MouseButtons.Left, 2, 2)), "3,4");
             Assert.Equal("品名", text.Text);
@@ -92,11 +93,16 @@ namespace Template_Self_Print.Tests
             Raise(Paper, "OnMouseDown", At(MouseButtons.Left, 0, 0));
             Raise(Paper, "OnMouseMove", At(MouseButtons.Left, 80, 40));
             Raise(Paper, "OnMouseUp", At(MouseButtons.Left, 80, 40));
-            Raise(text, "OnMouseWheel", At(MouseButtons.None, 0, 0, 120));
+            // Mono gives the wheel to the focused control only, and scrolls the view before the
+            // paper's handler runs: the selection must still hold after a scroll.
+            Assert.True(Paper.Focused);
+            Raise(Paper, "OnMouseWheel", At(MouseButtons.None, 0, 0, 120));
             Assert.Equal(16f, text.FontSize);
-            Raise(text, "OnMouseWheel", At(MouseButtons.None, 0, 0, -120));
-            Raise(text, "OnMouseWheel", At(MouseButtons.None, 0, 0, -120));
+            Harness.Get<Panel>(form, "pnScroll").AutoScrollPosition = new Point(0, 100);
+            Raise(Paper, "OnMouseWheel", At(MouseButtons.None, 0, 0, -120));
+            Raise(Paper, "OnMouseWheel", At(MouseButtons.None, 0, 0, -120));
             Assert.Equal(10f, text.FontSize);
+            Assert.Equal(12f, outside.FontSize);
         }
 
         [Fact]
