@@ -739,6 +739,7 @@ namespace Template_Self_Print
         {
             DataSearch ds = new DataSearch();
             ds.ShowDialog();
+            ds.Dispose();
         }
 
         //选择打印机

@@ -255,7 +255,8 @@ namespace Template_Self_Print
 
         private void tsmiUser_Click(object sender, EventArgs e)
         {
-            new PassWord().ShowDialog();
+            using (PassWord pw = new PassWord())
+                pw.ShowDialog();
         }
         #endregion
 

@@ -99,6 +99,33 @@ namespace Template_Self_Print.Tests
         }
 
         [Fact]
+        public void PasswordAndRecordWindowsAreDisposedOnceClosed()
+        {
+            // Under Mono a closed window left to the finalizer crashes the program at the next
+            // collection once it has shown a message box.
+            foreach (string item in new[] { "tsmiUser_Click", "tsmDataSea_Click" })
+            {
+                Timer wrong = new Timer { Interval = 50 };
+                wrong.Tick += delegate
+                {
+                    Form window = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && (f is PassWord || f is DataSearch));
+                    if (window == null)
+                        return;
+                    wrong.Stop();
+                    if (window is DataSearch)
+                        Harness.Click(window, "btDel_Click");
+                    Harness.Get<TextBox>(window, "TxtPassPW").Text = "wrong";
+                    Harness.Click(window, "ButIn_Click");
+                };
+                wrong.Start();
+                Harness.Run(() => Harness.Click(form, item));
+                Assert.Equal("密码错误!", Harness.Messages.Last());
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
+        }
+
+        [Fact]
         public void ContactAndPaidFeatureMessages()
         {
             Harness.Run(() => Harness.Click(form, "联系我们ToolStripMenuItem_Click"));
