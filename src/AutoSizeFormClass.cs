@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -5,7 +6,7 @@ using System.Windows.Forms;
 namespace SelfMarketMans
 {
     /// <summary>
-    /// 窗体缩放：窗体显示后第一次调用记下各控件的位置大小，之后按窗体的新大小缩放它们
+    /// 窗体缩放：窗体显示时记下各控件的位置大小，之后按窗体的新大小缩放它们
     /// </summary>
     public class AutoSizeFormClass
     {
@@ -14,13 +15,15 @@ namespace SelfMarketMans
 
         public void controlAutoSize(Form mForm)
         {
-            //窗体显示前（设计器与自动缩放改变大小时）不记录
+            //窗体显示前（设计器与自动缩放改变大小时）控件尚未缩放完：等窗体显示时再记下
             if (bounds.Count == 0)
             {
                 if (mForm.Visible)
+                    Form_Shown(mForm, null);
+                else
                 {
-                    formSize = mForm.ClientSize;
-                    Record(mForm);
+                    mForm.Shown -= Form_Shown;
+                    mForm.Shown += Form_Shown;
                 }
                 return;
             }
@@ -31,6 +34,12 @@ namespace SelfMarketMans
                 Rectangle r = kv.Value;
                 kv.Key.Bounds = new Rectangle((int)(r.X * wScale), (int)(r.Y * hScale), (int)(r.Width * wScale), (int)(r.Height * hScale));
             }
+        }
+
+        private void Form_Shown(object sender, EventArgs e)
+        {
+            formSize = ((Form)sender).ClientSize;
+            Record((Form)sender);
         }
 
         private void Record(Control parent)

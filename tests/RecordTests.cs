@@ -55,11 +55,10 @@ namespace Template_Self_Print.Tests
                 Assert.Equal("2,B1,20,2026-01-01 11:00:00", string.Join(",", sheet.GetRow(2).Cells.Select(c => c.StringCellValue)));
             }
 
-            // The window's controls scale with it, from its size at the first change.
-            search.ClientSize = new System.Drawing.Size(search.ClientSize.Width + 1, search.ClientSize.Height);
-            int left = Harness.Get<Button>(search, "btSea").Left;
+            // The window's controls scale with it from its first resize on.
+            int width = grid.Width;
             search.ClientSize = new System.Drawing.Size(search.ClientSize.Width * 2, search.ClientSize.Height);
-            Assert.InRange(Harness.Get<Button>(search, "btSea").Left, 2 * left - 2, 2 * left + 2);
+            Assert.InRange(grid.Width, 2 * width - 2, 2 * width + 2);
 
             Harness.Click(search, "btDel_Click");
             Harness.Get<TextBox>(search, "TxtPassPW").Text = "wrong";
