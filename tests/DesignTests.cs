@@ -24,6 +24,14 @@ namespace Template_Self_Print.Tests
             return new MouseEventArgs(button, 1, x, y, delta);
         }
 
+        /// <summary>A left-button drag on the paper from one corner to the other.</summary>
+        private void RubberBand(int x0, int y0, int x1, int y1)
+        {
+            Raise(Paper, "OnMouseDown", At(MouseButtons.Left, x0, y0));
+            Raise(Paper, "OnMouseMove", At(MouseButtons.Left, x1, y1));
+            Raise(Paper, "OnMouseUp", At(MouseButtons.Left, x1, y1));
+        }
+
         [Fact]
         public void EachToolbarKindPlacesOneElementAtTheClick()
         {
@@ -90,9 +98,7 @@ namespace Template_Self_Print.Tests
             Harness.Run(() => Raise(table, "OnMouseDoubleClick", At(MouseButtons.Left, 2, 2)), "3,4");
             Assert.Equal("品名", text.Text);
             Assert.Equal(3 * Table.RowH + 1, table.Height);
-            Raise(Paper, "OnMouseDown", At(MouseButtons.Left, 0, 0));
-            Raise(Paper, "OnMouseMove", At(MouseButtons.Left, 80, 40));
-            Raise(Paper, "OnMouseUp", At(MouseButtons.Left, 80, 40));
+            RubberBand(0, 0, 80, 40);
             // Mono gives the wheel to the focused control only, and scrolls the view before the
             // paper's handler runs: the selection must still hold after a scroll.
             Assert.True(Paper.Focused);
@@ -111,9 +117,7 @@ namespace Template_Self_Print.Tests
             ImagePB a = Place("tsbtMakeText", 20, 10);
             ImagePB b = Place("tsbtMakeText", 60, 50);
             ImagePB outside = Place("tsbtMakeText", 200, 180);
-            Raise(Paper, "OnMouseDown", At(MouseButtons.Left, 5, 5));
-            Raise(Paper, "OnMouseMove", At(MouseButtons.Left, 100, 70));
-            Raise(Paper, "OnMouseUp", At(MouseButtons.Left, 100, 70));
+            RubberBand(5, 5, 100, 70);
             Harness.Click(form, "tsbAlignLeft_Click");
             Assert.Equal(20, a.Left);
             Assert.Equal(20, b.Left);
