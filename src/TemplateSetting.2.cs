@@ -691,6 +691,7 @@ namespace Template_Self_Print
             // any status other than Success, nothing is written there.
             Ping pingSender = new Ping();
             PingReply reply = pingSender.Send(System.Configuration.ConfigurationManager.AppSettings["ServerIP"], 10); //或可用IP地址 
+            pingSender.Dispose();
             if (reply.Status == IPStatus.Success)
             {
                 SqlStr = "select ID from CusInf where PCSer='" + SqlText(PCSer) + "'";

@@ -50,7 +50,7 @@ namespace Template_Self_Print
         /// </summary>
         private EnumMousePointPosition MousePointPosition(Size size, MouseEventArgs e)
         {
-            if (e.X >= -5 | e.X <= size.Width | e.Y >= -5 | e.Y <= size.Height)
+            if (e.X >= -5 & e.X <= size.Width & e.Y >= -5 & e.Y <= size.Height)
             {
                 // Corners are tested before plain edges, so a point inside both bands resolves to
                 // the corner.
@@ -454,9 +454,9 @@ namespace Template_Self_Print
         /// <param name="fileName">文件名</param>
         private void AddExcelToDgw(string fileName)
         {
-            // The extension is the text after the last dot and is compared case-sensitively, so
-            // only "xlsx" and "xls" in lower case are loaded.
-            string extend = fileName.Substring(fileName.LastIndexOf('.') + 1, fileName.Length - fileName.LastIndexOf('.') - 1);
+            // The extension is the text after the last dot in any case, so "xlsx" and "xls" are
+            // loaded. A file with any other extension leaves the grid as it is.
+            string extend = fileName.Substring(fileName.LastIndexOf('.') + 1, fileName.Length - fileName.LastIndexOf('.') - 1).ToLower();
             NPOI.SS.UserModel.ISheet sheet = null;
             if (extend == "xlsx")
             {
@@ -491,6 +491,7 @@ namespace Template_Self_Print
 
                 sheet = Common.PubFun.hssfworkbook.GetSheetAt(0);
             }
+            if (sheet == null) return;
             System.Collections.IEnumerator rows = sheet.GetRowEnumerator();
             NPOI.SS.UserModel.IRow headerRow = null;
 

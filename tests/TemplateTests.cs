@@ -99,7 +99,7 @@ namespace Template_Self_Print.Tests
         [Fact]
         public void ExcelBoundTemplateOpensItsRowsIntoTheGrid()
         {
-            foreach (string excel in new[] { MakeExcel("tsp_rows.xls", "A", "B", "C"), MakeExcel("tsp_rows.xlsx", "A", "B", "C") })
+            foreach (string excel in new[] { MakeExcel("tsp_rows.xls", "A", "B", "C"), MakeExcel("tsp_rows.xlsx", "A", "B", "C"), MakeExcel("tsp_ROWS.XLS", "A", "B", "C") })
             {
                 string file = MakeTemplate("tsp_excel.dat", excel);
                 Harness.Call(form, "OpenModFile", file);
