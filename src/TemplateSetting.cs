@@ -50,39 +50,39 @@ namespace Template_Self_Print
         /// </summary>
         private EnumMousePointPosition MousePointPosition(Size size, MouseEventArgs e)
         {
-            if (e.X >= -5 & e.X <= size.Width & e.Y >= -5 & e.Y <= size.Height)
+            if (e.X >= -Band & e.X <= size.Width & e.Y >= -Band & e.Y <= size.Height)
             {
                 // Corners are tested before plain edges, so a point inside both bands resolves to
                 // the corner.
-                if (e.X < 5)
+                if (e.X < Band)
                 {
-                    if (e.Y < 5)
+                    if (e.Y < Band)
                     {
                         return EnumMousePointPosition.MouseSizeTopLeft;
                     }
-                    if (e.Y > (-5 + size.Height))
+                    if (e.Y > (-Band + size.Height))
                     {
                         return EnumMousePointPosition.MouseSizeBottomLeft;
                     }
                     return EnumMousePointPosition.MouseSizeLeft;
                 }
-                if (e.X > (-5 + size.Width))
+                if (e.X > (-Band + size.Width))
                 {
-                    if (e.Y < 5)
+                    if (e.Y < Band)
                     {
                         return EnumMousePointPosition.MouseSizeTopRight;
                     }
-                    if (e.Y > (-5 + size.Height))
+                    if (e.Y > (-Band + size.Height))
                     {
                         return EnumMousePointPosition.MouseSizeBottomRight;
                     }
                     return EnumMousePointPosition.MouseSizeRight;
                 }
-                if (e.Y < 5)
+                if (e.Y < Band)
                 {
                     return EnumMousePointPosition.MouseSizeTop;
                 }
-                if (e.Y > (-5 + size.Height))
+                if (e.Y > (-Band + size.Height))
                 {
                     return EnumMousePointPosition.MouseSizeBottom;
                 }
