@@ -43,11 +43,11 @@ namespace Template_Self_Print
                             // and the table moves with the pointer, e.X - p.X stays the distance
                             // from the grab point. The table may sit at most OffXY.XY pixels past
                             // the left or top edge of its parent.
-                            if (tb1.Left + e.X - p.X < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                tb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Left = -Common.OffXY.XY;
                             }
-                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Common.OffXY.XY)
                             {
                                 // This branch moves the table only as far as the limit, so its
                                 // right edge lands exactly OffXY.XY pixels past the parent's right
@@ -55,7 +55,7 @@ namespace Template_Self_Print
                                 // table at Left 190 and 100 wide has Right 290. Moving it 20 right
                                 // would give Right 310, which is over 305. So Left becomes 190 +
                                 // (305 - 290) = 205.
-                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - tb1.Right);
+                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Common.OffXY.XY - tb1.Right);
                             }
                             else
                             {
@@ -64,13 +64,13 @@ namespace Template_Self_Print
                             // The vertical clamp follows the same rule as the horizontal one. Top
                             // is held at -OffXY.XY or above, and Bottom at Parent.Height +
                             // OffXY.XY or below.
-                            if (tb1.Top + e.Y - p.Y < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                tb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Top = -Common.OffXY.XY;
                             }
-                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Common.OffXY.XY)
                             {
-                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - tb1.Bottom);
+                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Common.OffXY.XY - tb1.Bottom);
                             }
                             else
                             {
@@ -85,25 +85,25 @@ namespace Template_Self_Print
                     // its size unchanged.
                     case EnumMousePointPosition.MouseSizeBottom:
                        
-                            if (tb1.Left + e.X - p.X < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                tb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Left = -Common.OffXY.XY;
                             }
-                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Common.OffXY.XY)
                             {
-                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - tb1.Right);
+                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Common.OffXY.XY - tb1.Right);
                             }
                             else
                             {
                                 tb1.Left = tb1.Left + e.X - p.X;
                             }
-                            if (tb1.Top + e.Y - p.Y < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                tb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Top = -Common.OffXY.XY;
                             }
-                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Common.OffXY.XY)
                             {
-                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - tb1.Bottom);
+                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Common.OffXY.XY - tb1.Bottom);
                             }
                             else
                             {
@@ -113,25 +113,25 @@ namespace Template_Self_Print
                         break;
                     case EnumMousePointPosition.MouseSizeBottomRight:
                         
-                            if (tb1.Left + e.X - p.X < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                tb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Left = -Common.OffXY.XY;
                             }
-                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Common.OffXY.XY)
                             {
-                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - tb1.Right);
+                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Common.OffXY.XY - tb1.Right);
                             }
                             else
                             {
                                 tb1.Left = tb1.Left + e.X - p.X;
                             }
-                            if (tb1.Top + e.Y - p.Y < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                tb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Top = -Common.OffXY.XY;
                             }
-                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Common.OffXY.XY)
                             {
-                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - tb1.Bottom);
+                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Common.OffXY.XY - tb1.Bottom);
                             }
                             else
                             {
@@ -166,25 +166,25 @@ namespace Template_Self_Print
                         break;
                     case EnumMousePointPosition.MouseSizeTop:
                         
-                            if (tb1.Left + e.X - p.X < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                tb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Left = -Common.OffXY.XY;
                             }
-                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Common.OffXY.XY)
                             {
-                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - tb1.Right);
+                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Common.OffXY.XY - tb1.Right);
                             }
                             else
                             {
                                 tb1.Left = tb1.Left + e.X - p.X;
                             }
-                            if (tb1.Top + e.Y - p.Y < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                tb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Top = -Common.OffXY.XY;
                             }
-                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Common.OffXY.XY)
                             {
-                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - tb1.Bottom);
+                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Common.OffXY.XY - tb1.Bottom);
                             }
                             else
                             {
@@ -194,25 +194,25 @@ namespace Template_Self_Print
                         break;
                     case EnumMousePointPosition.MouseSizeLeft:
                         
-                            if (tb1.Left + e.X - p.X < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                tb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Left = -Common.OffXY.XY;
                             }
-                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Common.OffXY.XY)
                             {
-                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - tb1.Right);
+                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Common.OffXY.XY - tb1.Right);
                             }
                             else
                             {
                                 tb1.Left = tb1.Left + e.X - p.X;
                             }
-                            if (tb1.Top + e.Y - p.Y < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                tb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Top = -Common.OffXY.XY;
                             }
-                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Common.OffXY.XY)
                             {
-                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - tb1.Bottom);
+                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Common.OffXY.XY - tb1.Bottom);
                             }
                             else
                             {
@@ -222,25 +222,25 @@ namespace Template_Self_Print
                         break;
                     case EnumMousePointPosition.MouseSizeBottomLeft:
                         
-                            if (tb1.Left + e.X - p.X < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                tb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Left = -Common.OffXY.XY;
                             }
-                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Common.OffXY.XY)
                             {
-                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - tb1.Right);
+                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Common.OffXY.XY - tb1.Right);
                             }
                             else
                             {
                                 tb1.Left = tb1.Left + e.X - p.X;
                             }
-                            if (tb1.Top + e.Y - p.Y < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                tb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Top = -Common.OffXY.XY;
                             }
-                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Common.OffXY.XY)
                             {
-                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - tb1.Bottom);
+                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Common.OffXY.XY - tb1.Bottom);
                             }
                             else
                             {
@@ -250,25 +250,25 @@ namespace Template_Self_Print
                         break;
                     case EnumMousePointPosition.MouseSizeTopRight:
                         
-                            if (tb1.Left + e.X - p.X < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                tb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Left = -Common.OffXY.XY;
                             }
-                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Common.OffXY.XY)
                             {
-                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - tb1.Right);
+                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Common.OffXY.XY - tb1.Right);
                             }
                             else
                             {
                                 tb1.Left = tb1.Left + e.X - p.X;
                             }
-                            if (tb1.Top + e.Y - p.Y < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                tb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Top = -Common.OffXY.XY;
                             }
-                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Common.OffXY.XY)
                             {
-                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - tb1.Bottom);
+                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Common.OffXY.XY - tb1.Bottom);
                             }
                             else
                             {
@@ -278,25 +278,25 @@ namespace Template_Self_Print
                         break;
                     case EnumMousePointPosition.MouseSizeTopLeft:
                         
-                            if (tb1.Left + e.X - p.X < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                tb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Left = -Common.OffXY.XY;
                             }
-                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Right + e.X - p.X > tb1.Parent.Width + Common.OffXY.XY)
                             {
-                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - tb1.Right);
+                                tb1.Left = tb1.Location.X + (tb1.Parent.Width + Common.OffXY.XY - tb1.Right);
                             }
                             else
                             {
                                 tb1.Left = tb1.Left + e.X - p.X;
                             }
-                            if (tb1.Top + e.Y - p.Y < -Convert.ToInt32(Common.OffXY.XY))
+                            if (tb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                tb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                tb1.Top = -Common.OffXY.XY;
                             }
-                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (tb1.Bottom + e.Y - p.Y > tb1.Parent.Height + Common.OffXY.XY)
                             {
-                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - tb1.Bottom);
+                                tb1.Top = tb1.Location.Y + (tb1.Parent.Height + Common.OffXY.XY - tb1.Bottom);
                             }
                             else
                             {
@@ -369,25 +369,25 @@ namespace Template_Self_Print
                        
                             // Moving follows the same clamp as tables. The image can overhang each
                             // side of its parent by at most OffXY.XY pixels.
-                            if (pb1.Left + e.X - p.X < -Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                pb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Left = -Common.OffXY.XY;
                             }
-                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Common.OffXY.XY)
                             {
-                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - pb1.Right);
+                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Common.OffXY.XY - pb1.Right);
                             }
                             else
                             {
                                 pb1.Left = pb1.Left + e.X - p.X;
                             }
-                            if (pb1.Top + e.Y - p.Y < -Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                pb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Top = -Common.OffXY.XY;
                             }
-                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Common.OffXY.XY)
                             {
-                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - pb1.Bottom);
+                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Common.OffXY.XY - pb1.Bottom);
                             }
                             else
                             {
@@ -473,25 +473,25 @@ namespace Template_Self_Print
                         
                             // From here on, the edge and corner cases use the drag clamp with p
                             // and move the image without resizing it.
-                            if (pb1.Left + e.X - p.X < - Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                pb1.Left = - Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Left = -Common.OffXY.XY;
                             }
-                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Common.OffXY.XY)
                             {
-                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - pb1.Right);
+                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Common.OffXY.XY - pb1.Right);
                             }
                             else
                             {
                                 pb1.Left = pb1.Left + e.X - p.X;
                             }
-                            if (pb1.Top + e.Y - p.Y < - Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                pb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Top = -Common.OffXY.XY;
                             }
-                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Common.OffXY.XY)
                             {
-                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - pb1.Bottom);
+                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Common.OffXY.XY - pb1.Bottom);
                             }
                             else
                             {
@@ -501,25 +501,25 @@ namespace Template_Self_Print
                         break;
                     case EnumMousePointPosition.MouseSizeLeft:
                         
-                            if (pb1.Left + e.X - p.X < - Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                pb1.Left = - Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Left = -Common.OffXY.XY;
                             }
-                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Common.OffXY.XY)
                             {
-                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - pb1.Right);
+                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Common.OffXY.XY - pb1.Right);
                             }
                             else
                             {
                                 pb1.Left = pb1.Left + e.X - p.X;
                             }
-                            if (pb1.Top + e.Y - p.Y < - Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                pb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Top = -Common.OffXY.XY;
                             }
-                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Common.OffXY.XY)
                             {
-                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - pb1.Bottom);
+                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Common.OffXY.XY - pb1.Bottom);
                             }
                             else
                             {
@@ -529,25 +529,25 @@ namespace Template_Self_Print
                         break;
                     case EnumMousePointPosition.MouseSizeBottomLeft:
                         
-                            if (pb1.Left + e.X - p.X < - Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                pb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Left = -Common.OffXY.XY;
                             }
-                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Common.OffXY.XY)
                             {
-                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - pb1.Right);
+                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Common.OffXY.XY - pb1.Right);
                             }
                             else
                             {
                                 pb1.Left = pb1.Left + e.X - p.X;
                             }
-                            if (pb1.Top + e.Y - p.Y < - Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                pb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Top = -Common.OffXY.XY;
                             }
-                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Common.OffXY.XY)
                             {
-                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - pb1.Bottom);
+                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Common.OffXY.XY - pb1.Bottom);
                             }
                             else
                             {
@@ -557,25 +557,25 @@ namespace Template_Self_Print
                         break;
                     case EnumMousePointPosition.MouseSizeTopRight:
                         
-                            if (pb1.Left + e.X - p.X < - Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                pb1.Left = - Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Left = -Common.OffXY.XY;
                             }
-                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Common.OffXY.XY)
                             {
-                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - pb1.Right);
+                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Common.OffXY.XY - pb1.Right);
                             }
                             else
                             {
                                 pb1.Left = pb1.Left + e.X - p.X;
                             }
-                            if (pb1.Top + e.Y - p.Y < - Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                pb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Top = -Common.OffXY.XY;
                             }
-                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Common.OffXY.XY)
                             {
-                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - pb1.Bottom);
+                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Common.OffXY.XY - pb1.Bottom);
                             }
                             else
                             {
@@ -585,25 +585,25 @@ namespace Template_Self_Print
                         break;
                     case EnumMousePointPosition.MouseSizeTopLeft:
                         
-                            if (pb1.Left + e.X - p.X < -Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Left + e.X - p.X < -Common.OffXY.XY)
                             {
-                                pb1.Left = -Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Left = -Common.OffXY.XY;
                             }
-                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Right + e.X - p.X > pb1.Parent.Width + Common.OffXY.XY)
                             {
-                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Convert.ToInt32(Common.OffXY.XY) - pb1.Right);
+                                pb1.Left = pb1.Location.X + (pb1.Parent.Width + Common.OffXY.XY - pb1.Right);
                             }
                             else
                             {
                                 pb1.Left = pb1.Left + e.X - p.X;
                             }
-                            if (pb1.Top + e.Y - p.Y < - Convert.ToInt32(Common.OffXY.XY))
+                            if (pb1.Top + e.Y - p.Y < -Common.OffXY.XY)
                             {
-                                pb1.Top = -Convert.ToInt32(Common.OffXY.XY);
+                                pb1.Top = -Common.OffXY.XY;
                             }
-                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY))
+                            else if (pb1.Bottom + e.Y - p.Y > pb1.Parent.Height + Common.OffXY.XY)
                             {
-                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Convert.ToInt32(Common.OffXY.XY) - pb1.Bottom);
+                                pb1.Top = pb1.Location.Y + (pb1.Parent.Height + Common.OffXY.XY - pb1.Bottom);
                             }
                             else
                             {
