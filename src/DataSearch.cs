@@ -23,10 +23,8 @@ namespace Template_Self_Print
         //默认检索条件
         private void Init()
         {
-            string sqlStr = "";
-            DataTable DT = new DataTable();
-            sqlStr = "select TarTitle from Target where SaveFlag=1 order by [Order]";
-            DT = Common.PubFun.ExecuteAccessSQLGetDataTable(sqlStr);
+            string sqlStr = "select TarTitle from Target where SaveFlag=1 order by [Order]";
+            DataTable DT = Common.PubFun.ExecuteAccessSQLGetDataTable(sqlStr);
             if (DT.Rows.Count > 0)
             {
                 string StrHeText = "";//列头显示数据
@@ -75,17 +73,12 @@ namespace Template_Self_Print
 
         private void btSea_Click(object sender, EventArgs e)
         {
-            string sqlStr = "";
-            DataTable DT = new DataTable();
-            DataGridView dgv = new DataGridView();
-
-            dgv = dgwDataSource;
-            dgv.Rows.Clear();
-            sqlStr = "SELECT  " + StrColumnsList + "  from Data  WHERE 1=1";
+            dgwDataSource.Rows.Clear();
+            string sqlStr = "SELECT  " + StrColumnsList + "  from Data  WHERE 1=1";
             
             string[] StrColumns = StrColumnsList.Split(',');
             string[] StrHeText = StrHeTextList.Split(',');
-            int Num = 6; if (StrColumns.Length < Num) Num = StrColumns.Length;
+            int Num = KJNum; if (StrColumns.Length < Num) Num = StrColumns.Length;
             TextBox[] TXTList = { tb1, tb2, tb3, tb4, tb5, tb6 };
             CheckBox[] CHKList = { cb1, cb2, cb3, cb4, cb5, cb6 };
             for (int i = 0; i < Num; i++)
@@ -104,7 +97,7 @@ namespace Template_Self_Print
                 sqlStr = sqlStr + " AND DatTim BETWEEN '" + dtp1.Value.ToString("yyyy-MM-dd") + " 00:00:00' AND '" + dtp2.Value.ToString("yyyy-MM-dd") + " 23:59:59'";
             }
             sqlStr += " order by DatTim";
-            DT = Common.PubFun.ExecuteAccessSQLGetDataTable(sqlStr);
+            DataTable DT = Common.PubFun.ExecuteAccessSQLGetDataTable(sqlStr);
             for (int j = 0; j < DT.Rows.Count; j++)
             {
                 ArrayList list = new ArrayList();
@@ -115,10 +108,10 @@ namespace Template_Self_Print
                 {
                     list.Add(DT.Rows[j][i].ToString());
                 }
-                dgv.Rows.Add(list.ToArray());
+                dgwDataSource.Rows.Add(list.ToArray());
             }
 
-            dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            dgwDataSource.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 
 
         }
