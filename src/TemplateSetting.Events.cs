@@ -852,7 +852,6 @@ namespace Template_Self_Print
 
         private void MyMouseClickPaint(object sender, PaintEventArgs e)
         {
-            int i = 1;
         }
 
         /// <summary>
@@ -960,11 +959,10 @@ namespace Template_Self_Print
                 // found. Otherwise IPAdr is stored as an empty string. The stored form is the
                 // country and the area joined by "**".
                 ipfilePath = Application.StartupPath + "\\adrip.dat";
-                string IP = ip;
                 string area = "";
-                if (File.Exists(ipfilePath) && IP != "")
+                if (File.Exists(ipfilePath) && ip != "")
                 {
-                    IPLocation iplocation = GetIPLocation(IP);
+                    IPLocation iplocation = GetIPLocation(ip);
                     area = iplocation.country + "**" + iplocation.area;
                 }
                 // The update only affects a row when the PC serial, the phone number and the code

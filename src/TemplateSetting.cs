@@ -167,10 +167,9 @@ namespace Template_Self_Print
         /// </summary>
         private void InitSaveData()
         {
-            DataTable dt = new DataTable();
             string sqlstr = "select TarName  from Target where SaveFlag=1  order by [order]";
 
-            dt = Common.PubFun.ExecuteAccessSQLGetDataTable(sqlstr);
+            DataTable dt = Common.PubFun.ExecuteAccessSQLGetDataTable(sqlstr);
             if (dt.Rows.Count > 0)
             {
                 // The arrays are replaced only when rows exist. With no rows, the lists from the
@@ -297,7 +296,7 @@ namespace Template_Self_Print
                 //判断鼠标拖动是从左向右还是从右向左
                 //以此确定矩形位置的起始坐标
                 Control parentPanel = this.pnBG.Controls[0];
-                Point point = parentPanel.PointToScreen(new Point(e.X, e.Y)); ;
+                Point point = parentPanel.PointToScreen(new Point(e.X, e.Y));
                 // The size is kept positive and the origin moves to the smaller corner, so
                 // dragging up or left still gives a valid rectangle.
                 int width = Math.Abs(point.X - startPoint.X);
@@ -502,8 +501,7 @@ namespace Template_Self_Print
             // The first row the enumerator returns is taken as the header.
             rows.MoveNext();
             headerRow = (NPOI.SS.UserModel.IRow)rows.Current;
-            int cellCount = 9;
-            cellCount = headerRow.LastCellNum;
+            int cellCount = headerRow.LastCellNum;
             string colstr = "";
             // Header columns stop at the first empty cell. For example, headers A, B, (empty), D
             // give the columns No,A,B.
@@ -547,8 +545,8 @@ namespace Template_Self_Print
                 }
                 // The spinner ranges cover 1 to the number of loaded rows. A sheet with only a
                 // header sets them to 0.
-                nud1.Maximum = (Decimal)index;
-                nud2.Maximum = (Decimal)index;
+                nud1.Maximum = index;
+                nud2.Maximum = index;
             }
         }
         private void tsbtOpen_Click(object sender, EventArgs e)
