@@ -1,4 +1,4 @@
--- The 55x50 mm label that button1 (batch label print) fills: each text equals one of its heads.
+-- The 55x50 mm label that btPriLab (batch label print) fills: each text equals one of its heads.
 .read dat.sql
 UPDATE Paper SET PaperW=55, PaperH=50;
 INSERT INTO Target(TarName,TarType,X,Y,W,H,TextData,FontSize,TarTitle,SaveFlag,[Order]) VALUES

@@ -86,7 +86,7 @@ namespace Template_Self_Print
         private System.Windows.Forms.TabPage tabDGW;
         private System.Windows.Forms.Button btPriDGWPre;
         private System.Windows.Forms.Button btPriDGW;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btPriLab;
         private System.Windows.Forms.ToolStripButton tsbAlignLeft;
         private System.Windows.Forms.ToolStripButton tsbAlignTop;
         private System.Windows.Forms.ToolStripMenuItem tsmScanPri;
@@ -180,7 +180,7 @@ namespace Template_Self_Print
             this.printerComboBox = new System.Windows.Forms.ComboBox();
             this.btPre = new System.Windows.Forms.Button();
             this.btPri = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btPriLab = new System.Windows.Forms.Button();
             this.tabDGW = new System.Windows.Forms.TabPage();
             this.cbDSAll = new System.Windows.Forms.CheckBox();
             this.cbDS = new System.Windows.Forms.CheckBox();
@@ -299,7 +299,7 @@ namespace Template_Self_Print
             this.tabPri.Controls.Add(this.printerComboBox);
             this.tabPri.Controls.Add(this.btPre);
             this.tabPri.Controls.Add(this.btPri);
-            this.tabPri.Controls.Add(this.button1);
+            this.tabPri.Controls.Add(this.btPriLab);
             this.tabPri.Text = "打印";
             this.printerComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.printerComboBox.Location = new System.Drawing.Point(10, 15);
@@ -314,10 +314,10 @@ namespace Template_Self_Print
             this.btPri.Size = new System.Drawing.Size(80, 30);
             this.btPri.Text = "打印";
             this.btPri.Click += new System.EventHandler(this.btPri_Click);
-            this.button1.Location = new System.Drawing.Point(190, 50);
-            this.button1.Size = new System.Drawing.Size(120, 30);
-            this.button1.Text = "55x50标签";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btPriLab.Location = new System.Drawing.Point(190, 50);
+            this.btPriLab.Size = new System.Drawing.Size(120, 30);
+            this.btPriLab.Text = "55x50标签";
+            this.btPriLab.Click += new System.EventHandler(this.btPriLab_Click);
             this.tabDGW.Controls.Add(this.cbDSAll);
             this.tabDGW.Controls.Add(this.cbDS);
             this.tabDGW.Controls.Add(this.nud1);

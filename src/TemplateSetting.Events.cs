@@ -818,7 +818,7 @@ namespace Template_Self_Print
         /// <summary>
         /// 标签打印，没啥用直接打就行，宁可暴力一点
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btPriLab_Click(object sender, EventArgs e)
         {
             // Builds 6 rows of 5 columns by hand. Only the last column differs between rows, from
             // "123456780" for row 0 to "123456785" for row 5, so each label gets its own code.

@@ -133,7 +133,7 @@ namespace Template_Self_Print.Tests
         [Fact]
         public void BatchButtonPrintsSixLabelsFromThe55x50Template()
         {
-            Harness.Click(form, "button1_Click");
+            Harness.Click(form, "btPriLab_Click");
             Assert.Equal(6, Printed());
         }
     }
