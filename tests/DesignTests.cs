@@ -9,7 +9,7 @@ using Xunit;
 namespace Template_Self_Print.Tests
 {
     /// <summary>
-    /// J2 to J7: place, move, size, edit, select, align, context menu, clear, paper size.
+    /// Place, move, size, edit, select, align, context menu, clear, paper size.
     /// </summary>
     public class DesignTests : FormTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Template_Self_Print.Tests
 {
     /// <summary>
-    /// J12 to J15: print or preview the label and the checked rows, the printer remembered, the
+    /// Print or preview the label and the checked rows, the printer remembered, the
     /// 55x50 batch. Printed labels land as PDF files through the cups-pdf queue.
     /// </summary>
     public class PrintTests : FormTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace Template_Self_Print.Tests
 {
     /// <summary>
-    /// J17 to J19: print records, the password dialog, the contact and paid messages.
+    /// Print records, the password dialog, the contact and paid messages.
     /// </summary>
     public class RecordTests : FormTests
     {

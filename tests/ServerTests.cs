@@ -9,7 +9,7 @@ using Xunit;
 namespace Template_Self_Print.Tests
 {
     /// <summary>
-    /// J20, J22, J23: close, the registration panel behind the refusing server, the IP location.
+    /// Close, the registration panel behind the refusing server, the IP location.
     /// </summary>
     public class ServerTests : FormTests
     {

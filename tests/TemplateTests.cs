@@ -9,7 +9,7 @@ using Xunit;
 namespace Template_Self_Print.Tests
 {
     /// <summary>
-    /// J8 to J11, J16, J21: new, save, open with data binding, print mode, customer mode.
+    /// New, save, open with data binding, print mode, customer mode.
     /// </summary>
     public class TemplateTests : FormTests
     {
