@@ -284,8 +284,8 @@ namespace Template_Self_Print
             DataTable dt = null;
             if (PubFun.CurDataType == 3 && PubFun.DataCurRow >= 1 && PubFun.DataCurRow <= Math.Min(PubFun.DataMaxRow, dgwDataSource.Rows.Count))
                 page = RowValues(dgwDataSource.Rows[PubFun.DataCurRow - 1]);
-            else if (PubFun.CurDataType == 7 && File.Exists(PubFun.AccFilePath0))
-                dt = PubFun.Query(PubFun.AccFilePath, "select * from [" + PubFun.CurTableName + "]");
+            else if (PubFun.CurDataType == 7 && File.Exists(PubFun.AccFilePath))
+                dt = PubFun.Query(PubFun.AccConn, "select * from [" + PubFun.CurTableName + "]");
             else if (PubFun.CurDataType == 4)
                 dt = PubFun.GetData("select * from [" + PubFun.CurTableName + "]", 2, PubFun.sqlserverConn);
             if (dt != null && PubFun.DataCurRow >= 1 && PubFun.DataCurRow <= dt.Rows.Count)

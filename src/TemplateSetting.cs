@@ -624,8 +624,8 @@ namespace Template_Self_Print
                         Common.PubFun.SQL_PW = dt.Rows[0]["ACCESS_PW"].ToString();
                         // The Access source is only configured and checked for existence here. No
                         // rows are loaded into the grid.
-                        Common.PubFun.AccFilePath0 = TempStr;
-                        Common.PubFun.AccFilePath = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + TempStr + ";Jet OLEDB:Database Password=" + Common.PubFun.SQL_PW;
+                        Common.PubFun.AccFilePath = TempStr;
+                        Common.PubFun.AccConn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + TempStr + ";Jet OLEDB:Database Password=" + Common.PubFun.SQL_PW;
                         Common.PubFun.CurTableName = dt.Rows[0]["TableName"].ToString();
                         Common.PubFun.DataCurRow = System.Convert.ToInt32(dt.Rows[0]["Row"]);
                         if (System.IO.File.Exists(TempStr)) Common.PubFun.ExcelFilePath = TempStr;

@@ -43,8 +43,8 @@ namespace Common
         public static string ExcelFilePath = "";
         public static int DataCurRow = 0;
         public static int DataMaxRow = 0;
-        public static string AccFilePath0 = "";
         public static string AccFilePath = "";
+        public static string AccConn = "";
         public static string CurTableName = "";
         public static string SQL_IP = "", SQL_DB = "", SQL_User = "", SQL_PW = "";
         public static string sqlserverConn = "";
