@@ -125,21 +125,21 @@ namespace Common
 
         #region 表格
         /// <summary>
-        /// 清空表格，flag 为真时先加一列勾选框，再每个列头一列文本
+        /// 清空表格，checkBox 为真时先加一列勾选框，再每个列头一列文本
         /// </summary>
         /// <param name="names">列名，逗号分隔；为空时用列头</param>
-        public static void DGWHeadStr(DataGridView dgv, string names, string heads, bool flag)
+        public static void DGWHeadStr(DataGridView dgv, string names, string heads, bool checkBox)
         {
-            DGWHeadStr(dgv, names == "" ? heads : names, heads, flag, false, new string[0], null, null);
+            DGWHeadStr(dgv, names == "" ? heads : names, heads, checkBox, false, new string[0], null, null);
         }
 
         /// <summary>
-        /// 清空表格，flag 为真时先加一列勾选框，再按列名建列：byName 为真时 CheBox 开头的为勾选框列，Button 开头的为按钮列（按钮文字取 butText，缺省为列头）
+        /// 清空表格，checkBox 为真时先加一列勾选框，再按列名建列：byName 为真时 CheBox 开头的为勾选框列，Button 开头的为按钮列（按钮文字取 butText，缺省为列头）
         /// </summary>
-        public static void DGWHeadStr(DataGridView dgv, string names, string heads, bool flag, bool byName, string[] butText, bool[] readOnly, int[] width)
+        public static void DGWHeadStr(DataGridView dgv, string names, string heads, bool checkBox, bool byName, string[] butText, bool[] readOnly, int[] width)
         {
             dgv.Columns.Clear();
-            if (flag)
+            if (checkBox)
                 dgv.Columns.Add(new DataGridViewCheckBoxColumn());
             string[] name = names.Split(',');
             string[] head = heads.Split(',');
@@ -306,8 +306,8 @@ namespace Common
         /// <summary>
         /// 用模版 file 每行打印一张标签：文字等于 heads[i] 的元素打印该行第 i 个值
         /// </summary>
-        /// <param name="flag">真为预览</param>
-        public static void PriLab(string file, string printer, string[] heads, string[][] rows, bool flag)
+        /// <param name="preview">真为预览</param>
+        public static void PriLab(string file, string printer, string[] heads, string[][] rows, bool preview)
         {
             MyControls.PaperPB paper = new MyControls.PaperPB();
             LoadTemplate(JetConn(file), paper);
@@ -319,7 +319,7 @@ namespace Common
                     page[heads[i]] = row[i];
                 pages.Add(page);
             }
-            PrintPaper(paper, printer, flag, pages);
+            PrintPaper(paper, printer, preview, pages);
         }
         #endregion
 
